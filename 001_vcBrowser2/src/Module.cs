@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+using System.Threading;
+using System.Windows.Forms;
+
+static internal class Module
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+    public static extern uint _WinMainCRTStartup();
+    public unsafe static int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
+    {
+        // The WebBrowser ActiveX control needs a single-threaded apartment, so this must be set
+        // before any form is created.
+        Thread.CurrentThread.ApartmentState = ApartmentState.STA;
+        Application.Run(new vcBrowser2.frmBrowser2());
+        // The exit code is always zero.
+        int result = 0;
+        return result;
+    }
+}

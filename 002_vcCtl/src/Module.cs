@@ -1,0 +1,19 @@
+using System;
+using System.Threading;
+using System.Security;
+using System.Windows.Forms;
+
+
+class Module
+{
+	public unsafe static Int32 WinMain( HINSTANCE__* hInstance , HINSTANCE__* hPrevInstance , sbyte* lpCmdLine , Int32 nCmdShow )
+	{
+		Int32 iRtn = 0;
+
+		// Windows Forms requires a single-threaded apartment before Application.Run.
+		Thread.CurrentThread.ApartmentState = ApartmentState.STA;
+		Application.Run( new vcCtl.frmCtl() );
+
+		return iRtn;
+	}
+}

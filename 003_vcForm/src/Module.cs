@@ -1,0 +1,37 @@
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using vcForm;
+
+class Module {
+
+ //-------------------------------------------------------------
+ // ■ PURPOSE: This source code is a Microsoft Visual C++ language
+ // sample program file to check
+ // the behavior of the mouse event of a form.
+ //
+ // This sample program will create form instances
+ // every time you click the mouse in a form.
+ //
+ // ■ OVERVIEW:
+ // Please click a mouse in a form.
+ // A new form instance will be made newly.
+ // All forms will be destroyed
+ // when the first form is destroyed.
+ //
+ //=============================================================
+
+ // Main
+
+ public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
+ {
+  // Windows Forms needs a single-threaded apartment, so this must be set before Application.Run
+  // creates any window.
+  Thread.CurrentThread.ApartmentState = ApartmentState.STA;
+  Application.Run(new frmForm());
+  // Application.Run returns only after the first form closes, which has already closed the forms
+  // it opened; the exit code is then 0.
+  int WinMain = 0;
+  return WinMain;
+ }
+}
