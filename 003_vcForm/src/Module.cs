@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,11 +24,13 @@ class Module {
 
  // Main
 
+ [STAThread]
+ static unsafe int Main() => WinMain(null, null, null, 0);
+
  public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
  {
-  // Windows Forms needs a single-threaded apartment, so this must be set before Application.Run
+  // Windows Forms needs a single-threaded apartment: [STAThread] on Main sets it before Application.Run
   // creates any window.
-  Thread.CurrentThread.ApartmentState = ApartmentState.STA;
   Application.Run(new frmForm());
   // Application.Run returns only after the first form closes, which has already closed the forms
   // it opened; the exit code is then 0.
