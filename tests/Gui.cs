@@ -16,16 +16,17 @@ static class Gui
 	// Raises the control's own MouseUp, as a mouse button released over it does.
 	public static void MouseUp(Control control, int x, int y)
 	{
-		typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 	}
 
-	public static Form Open(string title)
+	// Calls the control's own On<event> method, so its own handling runs.
+	public static void Raise(Control control, string method, EventArgs e)
 	{
-		foreach (Form form in Application.OpenForms)
-			if (form.Text == title) return form;
-		return null;
+		typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 	}
+
+	// The newest open form of that title: an older one may be left by a test that failed.
+	public static Form Open(string title) => Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Text == title);
 
 	// Pumps messages until done() holds, for at most ten seconds.
 	public static bool PumpUntil(Func<bool> done)
@@ -39,14 +40,15 @@ static class Gui
 		return done();
 	}
 
-	// Starts `mono <exe>`, waits for its shown window titled `title`, closes that window the way a
-	// window manager's close button does (WM_DELETE_WINDOW) and returns the process's exit code.
+	// Starts `mono <exe>` from the build's folder (not xunit's shadow copy), waits for its shown
+	// window titled `title`, closes that window the way a window manager's close button does
+	// (WM_DELETE_WINDOW) and returns the process's exit code.
 	public static int RunAndClose(Assembly program, string title)
 	{
 		IntPtr display = XOpenDisplay(IntPtr.Zero), window = IntPtr.Zero;
 		// Windows of this test process's own forms may still stand on the display.
 		var earlier = ShownWindows(display, title);
-		using (var process = Process.Start(new ProcessStartInfo("mono", "\"" + program.Location + "\"") { UseShellExecute = false }))
+		using (var process = Process.Start(new ProcessStartInfo("mono", "\"" + new Uri(program.CodeBase).LocalPath + "\"") { UseShellExecute = false }))
 		{
 			try
 			{
@@ -88,10 +90,11 @@ static class Gui
 			if (XFetchName(display, window, out name) == 0) continue;
 			string text = Marshal.PtrToStringAnsi(name);
 			XFree(name);
+			if (text != title) continue;
 			// XWindowAttributes read as ints: map_state is the 24th; 2 is IsViewable.
 			var attributes = new int[34];
 			XGetWindowAttributes(display, window, attributes);
-			if (text == title && attributes[23] == 2) windows.Add(window);
+			if (attributes[23] == 2) windows.Add(window);
 		}
 		if (children != IntPtr.Zero) XFree(children);
 		return windows;

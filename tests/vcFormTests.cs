@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+using System.Linq;
 using vcForm;
 using Xunit;
 
@@ -31,10 +31,11 @@ public class vcFormTests
 		Gui.MouseUp(first, 10, 40);
 		var grandchild = Gui.Open("C++ Form - 1 - 2");
 		Gui.MouseUp(grandchild, 10, 40);
-		Gui.Open("C++ Form - 1 - 1").Close();
-		Gui.Open("C++ Form - 2").Close();
+		var opened = new[] { "C++ Form - 1 - 1", "C++ Form - 2", "C++ Form - 1", "C++ Form - 1 - 2", "C++ Form - 1 - 2 - 1" }.Select(Gui.Open).ToList();
+		opened[0].Close();
+		opened[1].Close();
 		main.Close();
-		Assert.Empty(Application.OpenForms);
+		Assert.All(opened, form => Assert.True(form.IsDisposed));
 	}
 
 	[Fact]
