@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using AxSHDocVw;
 using vcBrowser2;
