@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using vcForm;
 
@@ -34,7 +33,6 @@ class Module {
   Application.Run(new frmForm());
   // Application.Run returns only after the first form closes, which has already closed the forms
   // it opened; the exit code is then 0.
-  int WinMain = 0;
-  return WinMain;
+  return 0;
  }
 }
