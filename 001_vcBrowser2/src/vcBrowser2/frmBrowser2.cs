@@ -42,15 +42,15 @@ namespace vcBrowser2
 		}
 		private void ctlWeb_NewWindow2(object sender, DWebBrowserEvents2_NewWindow2Event e)
 		{
-			frmBrowser2[] array = null;
+			frmBrowser2[] objFrmTmp = null;
 			// The array grows by one per new window, copying the existing entries, so mintFrmCnt
 			// always equals its used length.
-			array = new frmBrowser2[this.mintFrmCnt + 1];
+			objFrmTmp = new frmBrowser2[this.mintFrmCnt + 1];
 			if (this.mintFrmCnt > 0)
 			{
-				this.mactlFrm.CopyTo(array, 0);
+				this.mactlFrm.CopyTo(objFrmTmp, 0);
 			}
-			this.mactlFrm = array;
+			this.mactlFrm = objFrmTmp;
 			this.mactlFrm[this.mintFrmCnt] = new frmBrowser2();
 			this.mactlFrm[this.mintFrmCnt].Text = this.Text + " - " + Convert.ToString(this.mintFrmCnt + 1);
 			this.mactlFrm[this.mintFrmCnt].Show();
@@ -67,9 +67,7 @@ namespace vcBrowser2
 			// copies in turn.
 			for (i = 0; i <= this.mintFrmCnt - 1; i++)
 			{
-				frmBrowser2[] array = this.mactlFrm;
-				int num = i;
-				array[num].Close();
+				this.mactlFrm[i].Close();
 			}
 		}
 	}

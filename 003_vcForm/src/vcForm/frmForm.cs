@@ -60,16 +60,16 @@ namespace vcForm
        }
         //----------
         private void subMouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
-            frmForm[] draft;
+            frmForm[] objFrmTmp;
             // The array grows by exactly one per click; on the third click a length-3 array is
             // made and the 2 old entries copied in.
-            draft = new frmForm[mintFrmCnt + 1];
+            objFrmTmp = new frmForm[mintFrmCnt + 1];
             // mactlFrm stays null until the first click, so there is nothing to copy when the
             // count is 0.
             if (mintFrmCnt > 0) {
-                mactlFrm.CopyTo(draft, 0);
+                mactlFrm.CopyTo(objFrmTmp, 0);
             }
-            mactlFrm = draft;
+            mactlFrm = objFrmTmp;
             mactlFrm[mintFrmCnt] = new frmForm();
             // Titles carry a 1-based running number that nests, e.g. the second click in "C++
             // Form" gives "C++ Form - 2", and a click there gives "C++ Form - 2 - 1".
