@@ -90,7 +90,7 @@ namespace vcCtl
 			Button[] objBtnTmp = null;
 
 			this.SuspendLayout();
-			// Grows the array by one each click, copying existing entries. After three clicks the
+			// Grows the array by one each click, copying existing entries. On the fourth click the
 			// count is 3 and the new array has length 4.
 			objBtnTmp = new Button [mintBtnCnt + 1];
 			// Skipped on the first click because mactlBtn is still null.
